@@ -222,12 +222,14 @@ public class ScoreDisplayScript : MonoBehaviour
 	{
 		if(isFadingRed)
 		{
-			// Fade runs 50 fixed steps of 0.02 to reach 1; red and green share fadingValue.
+			// Fade runs 50 fixed steps of 0.02 from red back to startColor; red and green share
+			// fadingValue.
 			if(fadingValue >= 1)
 			{
 				isFadingRed = false;
 			}
 			fadingValue += 0.02f;
+			GetComponent<TextMesh>().color = Color.Lerp(new Color(1,0,0), startColor, fadingValue);
 		}
 		
 		if(isFadingGreen)
@@ -237,6 +239,7 @@ public class ScoreDisplayScript : MonoBehaviour
 				isFadingGreen = false;
 			}
 			fadingValue += 0.02f;
+			GetComponent<TextMesh>().color = Color.Lerp(new Color(0,1,0), startColor, fadingValue);
 		}
 	}
 }

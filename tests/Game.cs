@@ -19,8 +19,19 @@ public class Game
 	readonly StringWriter output = new StringWriter();
 	readonly Host host;
 
+	// A fresh launch: the scripts' statics as they start, no stored preferences.
 	public Game(int width = 1280, int height = 720)
 	{
+		MenuScript.controlMethod = 0;
+		MenuScript.menuHighlights = false;
+		MenuScript.soundOnOffState = false;
+		MovingRigScript.isTraining = false;
+		MovingRigScript.isGoing = true;
+		MovingRigScript.bikeSpeed = 0.5f;
+		PlayerScript.score = 0f;
+		PlayerScript.continuesLeft = 0;
+		ScoreDisplayScript.flashRed = false;
+		ScoreDisplayScript.flashGreen = false;
 		host = new Host(output, width, height, 1);
 	}
 
@@ -35,4 +46,20 @@ public class Game
 	public GameObject this[string name] { get { return Engine.Find(name); } }
 
 	public T Get<T>(string name) where T : Component { return Engine.Find(name).GetComponent<T>(); }
+
+	public bool Shown(string name) { return Engine.Find(name).renderer.enabled; }
+
+	public Color Colour(string name) { return Engine.Find(name).renderer.material.color; }
+
+	public string Text(string name) { return Get<TextMesh>(name).text; }
+
+	public MenuScript Menu { get { return Get<MenuScript>("menu"); } }
+
+	public PlayerScript Player { get { return Get<PlayerScript>("player"); } }
+
+	// N times the lines, each followed by a frame with no input.
+	public static string Repeat(int count, string lines)
+	{
+		return string.Join("\n", Enumerable.Repeat(lines + "\nwait 1", count));
+	}
 }

@@ -51,6 +51,13 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
 		public static Color operator +(Color x, Color y) { return new Color(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a); }
+
+		// t is clamped to 0..1.
+		public static Color Lerp(Color a, Color b, float t)
+		{
+			t = Mathf.Clamp(t, 0f, 1f);
+			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
+		}
 	}
 
 	public struct Rect
