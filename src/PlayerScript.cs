@@ -1025,6 +1025,7 @@ public class PlayerScript : MonoBehaviour {
 			// A continue gives 100 units without collisions and 7 lives. The rider is lifted to y
 			// 3.5 and drops back to ground through gravity.
 			canCollideAgain = transform.position.x + 100f;
+			canCollide = false;
 			MovingRigScript.isGoing = true;
 			bikeRenderer.enabled = true; 
 			dudeRenderer.enabled = true; 
