@@ -72,15 +72,15 @@ public class RideTests
 	}
 
 	[Theory]
-	[InlineData("press Back")]
-	[InlineData("9 press Start")]
-	[InlineData("touch 1200 700")]
-	public void TrainingLeavesToTheMenus(string input)
+	[InlineData("press Back", 1)]
+	[InlineData("press Start", 9)]
+	[InlineData("touch 1200 700", 1)]
+	public void TrainingLeavesToTheMenus(string input, int count)
 	{
 		Game game = new Game();
 		game.Do(Game.Training);
-		string[] lines = game.Do(string.Join("\n", Enumerable.Repeat(input.TrimStart('9', ' '), input.StartsWith("9") ? 9 : 1)));
-		Assert.Contains("scene menus", lines);
+		string[] lines = game.Do(Game.Repeat(count, input));
+		Assert.Equal("scene menus", lines[lines.Length - 2]);
 	}
 
 	[Fact]

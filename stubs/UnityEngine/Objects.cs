@@ -209,9 +209,12 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public float volume = 1f;
+		float level = 1f;
 		public float pitch = 1f;
 		public bool isPlaying;
+
+		// Volume stays within 0 and 1.
+		public float volume { get { return level; } set { level = Mathf.Clamp(value, 0f, 1f); } }
 
 		public void Play()
 		{
