@@ -123,8 +123,8 @@ public class Host
 			output.WriteLine("no object " + name);
 			return;
 		}
-		Vector3 at = shown.transform.position;
-		output.WriteLine(name + " at (" + Engine.Format(at.x) + ", " + Engine.Format(at.y) + ", " + Engine.Format(at.z) + ")");
+		Vector3 turn = shown.transform.eulerAngles;
+		output.WriteLine(name + " at " + Text(shown.transform.position) + (turn.x == 0f && turn.y == 0f && turn.z == 0f ? "" : ", rotation " + Text(turn)));
 		Renderer renderer = shown.renderer;
 		if (renderer != null)
 		{
@@ -152,6 +152,11 @@ public class Host
 	{
 		if (value is string) return "\"" + ((string)value).Replace("\n", "\\n") + "\"";
 		if (value is float) return Engine.Format((float)value);
+		if (value is Vector3)
+		{
+			Vector3 v = (Vector3)value;
+			return "(" + Engine.Format(v.x) + ", " + Engine.Format(v.y) + ", " + Engine.Format(v.z) + ")";
+		}
 		if (value is Color)
 		{
 			Color c = (Color)value;

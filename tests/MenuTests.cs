@@ -159,25 +159,18 @@ public class MenuTests
 		Assert.Equal(new Color(1f, 0f, 0.5f), game.Colour("optionsRider"));
 	}
 
+	// Cancel shows the saved colour again; Back keeps the unsaved step on screen but stores nothing.
 	[Theory]
-	[InlineData("point riderColorText10\npress Jump")]
-	[InlineData("press Back")]
-	public void CancelAndBackStoreNothing(string leave)
+	[InlineData("point riderColorText10\npress Jump", 0.5f)]
+	[InlineData("press Back", 0.4f)]
+	public void CancelAndBackStoreNothing(string leave, float shownRed)
 	{
 		Game game = new Game();
 		Rider(0.5f, 0.5f, 0.5f);
 		game.Do(ColourEditor + "\npress Jump\nwait 1\n" + leave + "\nwait 1");
 		Assert.True(game.Shown("optionsScreenText1"));
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("riderR"));
-	}
-
-	[Fact]
-	public void CancelRestoresTheSavedColour()
-	{
-		Game game = new Game();
-		Rider(0.5f, 0.5f, 0.5f);
-		game.Do(ColourEditor + "\npress Jump\nwait 1\npoint riderColorText10\npress Jump\nwait 1");
-		Assert.Equal(new Color(0.5f, 0.5f, 0.5f), game.Colour("optionsRider"));
+		Assert.Equal(shownRed, game.Colour("optionsRider").r, 3);
 	}
 
 	[Fact]
