@@ -35,7 +35,7 @@ public class Host
 	{
 		string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0 || words[0].StartsWith("#")) return;
-		int count = 1;
+		int count;
 		if (int.TryParse(words[0], out count)) words = words.Skip(1).ToArray();
 		else count = 1;
 		if (words.Length == 0) return;
@@ -131,14 +131,14 @@ public class Host
 			Material material = renderer.material;
 			output.WriteLine("  renderer " + (renderer.enabled ? "shown" : "hidden") + ", material " + material.name + ", colour " + Text(material.color)
 				+ (material.mainTexture == null ? "" : ", texture " + material.mainTexture.name)
-				+ ", offset (" + Engine.Format(material.mainTextureOffset.x) + ", " + Engine.Format(material.mainTextureOffset.y) + ")");
+				+ ", offset " + Text(material.mainTextureOffset));
 		}
 		TextMesh text = shown.GetComponent<TextMesh>();
 		if (text != null) output.WriteLine("  text " + Text(text.text) + ", colour " + Text(text.color));
 		Collider collider = shown.GetComponent<Collider>();
 		if (collider != null) output.WriteLine("  collider " + (collider.enabled ? "on" : "off"));
 		Camera camera = shown.GetComponent<Camera>();
-		if (camera != null) output.WriteLine("  camera rect (" + Engine.Format(camera.rect.x) + ", " + Engine.Format(camera.rect.y) + ", " + Engine.Format(camera.rect.width) + ", " + Engine.Format(camera.rect.height) + ")");
+		if (camera != null) output.WriteLine("  camera rect " + Text(camera.rect));
 		AudioSource audio = shown.GetComponent<AudioSource>();
 		if (audio != null) output.WriteLine("  audio volume " + Engine.Format(audio.volume) + ", pitch " + Engine.Format(audio.pitch) + ", " + (audio.isPlaying ? "playing" : "not playing"));
 		if (shown.GetComponent<AudioListener>() != null) output.WriteLine("  listener volume " + Engine.Format(AudioListener.volume));
@@ -152,18 +152,14 @@ public class Host
 	{
 		if (value is string) return "\"" + ((string)value).Replace("\n", "\\n") + "\"";
 		if (value is float) return Engine.Format((float)value);
-		if (value is Vector3)
-		{
-			Vector3 v = (Vector3)value;
-			return "(" + Engine.Format(v.x) + ", " + Engine.Format(v.y) + ", " + Engine.Format(v.z) + ")";
-		}
-		if (value is Color)
-		{
-			Color c = (Color)value;
-			return "(" + Engine.Format(c.r) + ", " + Engine.Format(c.g) + ", " + Engine.Format(c.b) + ", " + Engine.Format(c.a) + ")";
-		}
+		if (value is Vector2) { Vector2 v = (Vector2)value; return Numbers(v.x, v.y); }
+		if (value is Vector3) { Vector3 v = (Vector3)value; return Numbers(v.x, v.y, v.z); }
+		if (value is Color) { Color c = (Color)value; return Numbers(c.r, c.g, c.b, c.a); }
+		if (value is Rect) { Rect r = (Rect)value; return Numbers(r.x, r.y, r.width, r.height); }
 		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
+
+	static string Numbers(params float[] values) { return "(" + string.Join(", ", values.Select(Engine.Format)) + ")"; }
 
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 }

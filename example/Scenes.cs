@@ -10,6 +10,9 @@ using UnityEngine;
 
 public static class Scenes
 {
+	// Both scenes' menuColor: plain and highlighted.
+	static readonly Color[] menuColours = { new Color(1f, 1f, 1f), new Color(1f, 0.8f, 0f) };
+
 	public static void Build(string name)
 	{
 		if (name == "intro") Intro();
@@ -31,7 +34,7 @@ public static class Scenes
 		GameObject menuObject = Make("menu", typeof(Renderer), typeof(TextMesh));
 		MenuScript menu = menuObject.AddComponent<MenuScript>();
 		menu.camera = mainCamera.transform;
-		menu.menuColor = new[] { new Color(1f, 1f, 1f), new Color(1f, 0.8f, 0f) };
+		menu.menuColor = menuColours;
 
 		menu.menu1 = Item("How to play - text", out menu.howToPlayText);
 		menu.menu2 = Item("Start! - text", out menu.start);
@@ -86,7 +89,7 @@ public static class Scenes
 		GameObject hoverBike = new GameObject("hoverBike");
 		hoverBike.AddComponent<HoverBikeScript>();
 		player.hoverBike = hoverBike.transform;
-		player.menuColor = new[] { new Color(1f, 1f, 1f), new Color(1f, 0.8f, 0f) };
+		player.menuColor = menuColours;
 		player.explosion = Prefab("explosion").transform;
 
 		GameObject rigObject = Make("rig", typeof(Rigidbody));

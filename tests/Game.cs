@@ -14,7 +14,9 @@ public class Game
 	public const string Menus = "press Jump\nwait 70";
 	public const string Ride = Menus + "\npress Jump";
 	public const string Training = Menus + "\naxis Horizontal 3 -1\npress Jump";
-	public const string GameOver = Ride + "\nhit tallWall\nwait 30\nhit tallWall\nwait 30\nhit tallWall\nwait 30\nhit tallWall";
+	// Three crashes in a ride, each past the last one's 12.5 crash-free units: lives 0.
+	public const string ThreeCrashes = "hit tallWall\nwait 30\nhit tallWall\nwait 30\nhit tallWall\nwait 30";
+	public const string GameOver = Ride + "\n" + ThreeCrashes + "\nhit tallWall";
 
 	readonly StringWriter output = new StringWriter();
 	readonly Host host;

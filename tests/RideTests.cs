@@ -192,7 +192,7 @@ public class RideTests
 	public void BikeSinksInLava()
 	{
 		Game game = new Game();
-		game.Do(Game.Ride + "\nhit tallWall\nwait 30\nhit tallWall\nwait 30\nhit tallWall\nwait 30\nhit lavaPit\nwait 10");
+		game.Do(Game.Ride + "\n" + Game.ThreeCrashes + "\nhit lavaPit\nwait 10");
 		Assert.Equal(-0.1f, game["player"].transform.position.y, 3);
 	}
 
@@ -257,7 +257,7 @@ public class RideTests
 		game.Do(Game.Ride + "\nwait 1");
 		Assert.Equal(4, PlayerPrefs.GetInt("continuesLeft"));
 		Assert.Equal(1, PlayerPrefs.GetInt("hasPlayedBefore"));
-		game.Do("hit tallWall\nwait 30\nhit tallWall\nwait 30\nhit tallWall\nwait 30\nhit tallWall\nwait 110\npoint continueText\nclick\nwait 1");
+		game.Do(Game.ThreeCrashes + "\nhit tallWall\nwait 110\npoint continueText\nclick\nwait 1");
 		DateTime next = DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("nextContinueTime")));
 		Assert.InRange(next - DateTime.Now, TimeSpan.FromHours(5.99), TimeSpan.FromHours(6));
 		Assert.StartsWith("Free continue in 5:59:", game.Text("nextContinue"));

@@ -149,7 +149,7 @@ public class ScoreTests
 		Assert.Contains("sound aliveMusic", game.Do(Game.Ride + "\nwait 1"));
 		AudioSource music = game.Get<AudioSource>("aliveMusic");
 		Assert.Equal(0.5f, music.volume);
-		game.Do("hit tallWall\nwait 30\nhit tallWall\nwait 30\nhit tallWall\nwait 30\nhit tallWall\nwait 5");
+		game.Do(Game.ThreeCrashes + "\nhit tallWall\nwait 5");
 		Assert.Equal(0.25f, music.volume, 3);
 		game.Do("wait 110\ntouch 640 500\nwait 5");
 		Assert.Equal(0.1f, music.volume, 3);
