@@ -508,9 +508,8 @@ public class MenuScript : MonoBehaviour
                     //restore factory defaults yes
                     else if (touch.position.x < Screen.width * .25f && touch.position.y < Screen.height * .3f && pagenumber == 7)
                     {
-                        // Touch reset zeroes the scores and restores the default rider colour. The
-                        // button/mouse reset below does the same and also sets continues back to
-                        // 4.
+                        // Touch reset zeroes the scores, restores the default rider colour and
+                        // sets continues back to 4, as the button/mouse reset below does.
                         PlayerPrefs.SetFloat("High Score", 0);
                         PlayerScript.highScore = 0;
 
@@ -529,6 +528,18 @@ public class MenuScript : MonoBehaviour
                         optionsRiderR = optionsRider.material.color.r;
                         optionsRiderG = optionsRider.material.color.g;
                         optionsRiderB = optionsRider.material.color.b;
+
+                        if (optionsRiderR == 0 && optionsRiderG == 1 && optionsRiderB == 0)
+                        {
+                            logoImage.material = logoEgg;
+                        }
+                        else
+                        {
+                            logoImage.material = logoReal;
+                        }
+
+                        PlayerPrefs.SetInt("continuesLeft", 4);
+                        PlayerScript.continuesLeft = 4;
                         
                         click.Play();
 
@@ -1177,8 +1188,8 @@ public class MenuScript : MonoBehaviour
                     highlightPosition = 4;
                     pagenumber = 3;
 
-                    // The logo is re-evaluated on save only, so previewing (0, 1, 0) without
-                    // saving leaves the logo as it was.
+                    // The logo is re-evaluated only when a colour is stored (save or reset), so
+                    // previewing (0, 1, 0) without saving leaves the logo as it was.
                     if (optionsRiderR == 0 && optionsRiderG == 1 && optionsRiderB == 0)
                     {
                         logoImage.material = logoEgg;
@@ -1309,6 +1320,15 @@ public class MenuScript : MonoBehaviour
                     optionsRiderR = optionsRider.material.color.r;
                     optionsRiderG = optionsRider.material.color.g;
                     optionsRiderB = optionsRider.material.color.b;
+
+                    if (optionsRiderR == 0 && optionsRiderG == 1 && optionsRiderB == 0)
+                    {
+                        logoImage.material = logoEgg;
+                    }
+                    else
+                    {
+                        logoImage.material = logoReal;
+                    }
 					
 					// Continues are reset in both prefs and the live static so the next ride sees
 					// 4 without reloading.

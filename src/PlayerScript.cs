@@ -431,6 +431,9 @@ public class PlayerScript : MonoBehaviour {
 			canContinue = true;
 		}
 		
+		// The game-over menu takes Jump, Start and clicks, and the scene it loads keeps the time
+		// scale, so no pause press counts while the menu is up.
+		bool onGameOverMenu = canContinue;
 		if(canContinue == true)
 		{
 			if(hasContinued == false)
@@ -771,7 +774,7 @@ public class PlayerScript : MonoBehaviour {
 			nextDistanceScoreBonus = nextDistanceScoreBonus + 25f;
 		}
 		
-		if (Input.GetButtonDown ("Pause") || Input.GetButtonDown ("Start"))
+		if ((Input.GetButtonDown ("Pause") || Input.GetButtonDown ("Start")) && !onGameOverMenu)
 		{
 			if(Time.timeScale == 1f && MovingRigScript.isTraining == false)
 			{

@@ -159,7 +159,9 @@ public class Tile1MaterialSwap : MonoBehaviour
 				}
 			}
 				
-			// Assumes lava is set; Start only guards it for training.
+			if(lava != null)
+			{
 			lava.renderer.material.color = new Color(1,lavaG,lavaB);
+			}
 	}
 }

@@ -31,8 +31,9 @@ public class cameraScript : MonoBehaviour
 			deadYet = true;
 		}
 		
-		// Pausing is detected from timeScale being 0, and only alive music is paused and resumed.
-		if(!isPaused && Time.timeScale == 0 && PlayerPrefs.GetInt("sound") == 5)
+		// Pausing is detected from timeScale being 0, and only alive music is paused and resumed,
+		// so training, which never plays it, leaves the music alone.
+		if(!isPaused && Time.timeScale == 0 && PlayerPrefs.GetInt("sound") == 5 && !MovingRigScript.isTraining)
 		{
 			isPaused = true;
 			aliveMusic.Pause();

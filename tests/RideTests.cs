@@ -224,6 +224,20 @@ public class RideTests
 		Assert.Equal(6, PlayerScript.lives);
 	}
 
+	// A press on the game-over menu, with or without a highlighted item, does not also pause.
+	[Fact]
+	public void GameOverMenuPressesDoNotPause()
+	{
+		Game game = new Game();
+		game.Do(Menu + "\npress Start\nwait 1");
+		Assert.Equal(1f, Time.timeScale);
+		game.Do("press Pause\nwait 1");
+		Assert.Equal(1f, Time.timeScale);
+		game.Do("axis Vertical 3 1\nwait 1\npress Start\nwait 1");
+		Assert.True(MovingRigScript.isGoing);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
 	[Theory]
 	[InlineData("point menuRetryText\nclick", "scene menus")]
 	[InlineData("touch 300 100", "scene menus")]

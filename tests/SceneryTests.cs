@@ -20,6 +20,12 @@ public class SceneryTests
 		Vector2 offset = game.Get<Renderer>("lava").material.mainTextureOffset;
 		Assert.Equal(-0.06f - (x - MovingRigScript.bikeSpeed) / 10f, offset.x, 3);
 		Assert.Equal(-0.03f, offset.y, 3);
+		// A tile without lava, which Start allows, still runs its fixed steps.
+		Tile1MaterialSwap bare = new GameObject("bareTile").AddComponent<Tile1MaterialSwap>();
+		bare.ground = game["ground"];
+		bare.wall = game["wall"];
+		game.Do("wait 1");
+		Assert.Equal(new Color(Tile1MaterialSwap.groundR, Tile1MaterialSwap.groundG, Tile1MaterialSwap.groundB), game.Colour("ground"));
 	}
 
 	[Fact]
