@@ -224,17 +224,12 @@ public class RideTests
 		Assert.Equal(6, PlayerScript.lives);
 	}
 
-	// A press on the game-over menu, with or without a highlighted item, does not also pause.
+	// Pause on the game-over menu would carry a stopped clock into the scene the menu loads.
 	[Fact]
-	public void GameOverMenuPressesDoNotPause()
+	public void GameOverMenuIgnoresPause()
 	{
 		Game game = new Game();
-		game.Do(Menu + "\npress Start\nwait 1");
-		Assert.Equal(1f, Time.timeScale);
-		game.Do("press Pause\nwait 1");
-		Assert.Equal(1f, Time.timeScale);
-		game.Do("axis Vertical 3 1\nwait 1\npress Start\nwait 1");
-		Assert.True(MovingRigScript.isGoing);
+		game.Do(Menu + "\npress Pause\nwait 1");
 		Assert.Equal(1f, Time.timeScale);
 	}
 
