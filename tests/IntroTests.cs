@@ -1,5 +1,5 @@
 /*
- * J1 and J2: the intro splash plays and moves on to the menus, or is skipped.
+ * The intro splash plays and moves on to the menus, or is skipped.
  */
 using UnityEngine;
 using Xunit;

@@ -1,5 +1,5 @@
 /*
- * J3 to J12: the menus scene, its pages, highlights and control method, and the rules they rest on.
+ * The menus scene, its pages, highlights and control method, and the rules they rest on.
  */
 using System.Linq;
 using UnityEngine;

@@ -1,5 +1,5 @@
 /*
- * J13 to J20: riding level3, the track, training, steering, jumps, crashes, the game-over menu and
+ * Riding level3, the track, training, steering, jumps, crashes, the game-over menu and
  * continues, and the rules they rest on.
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * J25: the scenery scripts of level3 and the camera's letterbox.
+ * The scenery scripts of level3 and the camera's letterbox.
  */
 using UnityEngine;
 using Xunit;

@@ -1,5 +1,5 @@
 /*
- * J21 to J24: scoring and records, pause, lives and health blocks, and the music.
+ * Scoring and records, pause, lives and health blocks, and the music.
  */
 using UnityEngine;
 using Xunit;
